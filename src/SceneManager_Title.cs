@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class SceneManager_Title : MonoBehaviour
+{
+    //-------------------------------------------------------------------------
+    void	Start () 
+	{
+
+	}
+	void	Update () 
+    {
+
+	}
+
+    //-------------------------------------------------------------------------
+    public  void    StartGame()
+    {
+        // This object is named "Obj_SoundManager", while other scripts look up "SoundManager". It
+        // is called without a null check.
+        GameObject.Find ( "Obj_SoundManager" ).GetComponent<SoundManager>().StartEffectSound( (int)EffectType.Button );
+
+        GetComponent<SceneManagerSkeleton>().LoadLevelGame ( "1_Game" );
+    }
+    //-------------------------------------------------------------------------
+}

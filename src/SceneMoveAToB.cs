@@ -1,0 +1,74 @@
+using UnityEngine;
+
+/// <summary>
+/// Fades goColorSceneOut in and then loads the queued scene.
+/// </summary>
+public class SceneMoveAToB : MonoBehaviour 
+{
+    string _strNextScene;
+    bool _bIsSceneMove;
+
+
+    //----- Move SceneFader -----
+    public GameObject goColorSceneIn;
+    public GameObject goColorSceneOut;
+
+	void	Start () 
+    {
+    }
+	void	FixedUpdate () 
+	{
+        // The load is called on every fixed step once the fade finishes. Nothing here clears the
+        // finished flag.
+        if ( true == goColorSceneOut.GetComponent<FadeIn>().ChkIsFinish() )
+        {
+            if ( _strNextScene == "00_Title" )
+            {
+                // Returning to the title destroys the SoundManager object, presumably so the title
+                // scene can provide its own. GameObject.Find returns null if none exists.
+                Destroy ( GameObject.Find ( "SoundManager" ).gameObject );
+            }
+            Application.LoadLevel ( _strNextScene );
+        }
+	}
+    //	-------------------------------------------------------------------------
+    //	Load Level by name
+    //	-------------------------------------------------------------------------
+    public  void    LoadScene( string strScene)
+    { 
+        // _bIsSceneMove is never reset in this class, so only the first request on this instance
+        // is honoured.
+        if ( false == _bIsSceneMove )
+        {
+            _bIsSceneMove = true;
+            
+
+            goColorSceneOut.SetActive(true);
+            goColorSceneOut.GetComponent<FadeIn>().StartMethod();
+            _strNextScene = strScene; 
+        }
+    }
+    public  void    LoadScene( string strScene, float fTime )
+    {
+        if ( false == _bIsSceneMove )
+        {
+            _bIsSceneMove = true;
+            
+            goColorSceneOut.SetActive(true);
+            // fTime is in milliseconds, matching FadeIn.fDuration. It is set before StartMethod so
+            // the new rate is picked up.
+            goColorSceneOut.GetComponent<FadeIn>().fDuration = fTime;
+            goColorSceneOut.GetComponent<FadeIn>().StartMethod();
+            _strNextScene = strScene;
+        }
+    }
+    //-------------------------------------------------------------------------
+    //-----Check SceneIn is Finish-----
+    //-------------------------------------------------------------------------
+    public  bool    isFinishSceneIn()
+    {
+        // Reports the scene-in fade as finished. The flag stays true after completion.
+        return  goColorSceneIn.GetComponent<FadeOut>().ChkIsFinish();
+    }
+	//-------------------------------------------------------------------------
+}
