@@ -1,0 +1,7 @@
+/// <summary>
+/// Effect indexes into SoundManager.adcpEffectSound used on the title screen.
+/// </summary>
+public enum EffectType
+{
+	Button = 3
+}
