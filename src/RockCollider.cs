@@ -27,9 +27,9 @@ public class RockCollider : MonoBehaviour
         if (other.CompareTag("Bullet"))
         {
            Rock.collisonHp();
-           // RockInfo sets hp back to 1 in its own Update, so any further hits in the same frame
-           // can pay the reward again.
-           if (Rock.getHp() <= 0)
+           // Only the hit that brings hp to exactly 0 pays; RockInfo sets hp back to 1 in its own
+           // Update, and further hits in the same frame only take hp below 0.
+           if (Rock.getHp() == 0)
            {
                // Rewards by kind: hard gives 40 points and 0.1 gauge, fast gives 30 and 0.1, kind
                // 4 gives 1000 and 0.5, and normal gives 10 and 0.05.

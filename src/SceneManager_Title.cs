@@ -15,8 +15,8 @@ public class SceneManager_Title : MonoBehaviour
     //-------------------------------------------------------------------------
     public  void    StartGame()
     {
-        // This object is named "Obj_SoundManager", while other scripts look up "SoundManager". It
-        // is called without a null check.
+        // Every script looks the sound manager up as "Obj_SoundManager". It is called without a
+        // null check.
         GameObject.Find ( "Obj_SoundManager" ).GetComponent<SoundManager>().StartEffectSound( (int)EffectType.Button );
 
         GetComponent<SceneManagerSkeleton>().LoadLevelGame ( "1_Game" );

@@ -24,9 +24,9 @@ public class SceneMoveAToB : MonoBehaviour
         {
             if ( _strNextScene == "00_Title" )
             {
-                // Returning to the title destroys the SoundManager object, presumably so the title
-                // scene can provide its own. GameObject.Find returns null if none exists.
-                Destroy ( GameObject.Find ( "SoundManager" ).gameObject );
+                // Returning to the title destroys the Obj_SoundManager object, presumably so the
+                // title scene can provide its own. GameObject.Find returns null if none exists.
+                Destroy ( GameObject.Find ( "Obj_SoundManager" ).gameObject );
             }
             Application.LoadLevel ( _strNextScene );
         }

@@ -10,9 +10,9 @@ public class SoundManager : MonoBehaviour {
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		DontDestroyOnLoad(this.gameObject);
 		
-		// Lookup by name finds the first object named SoundManager; if that is an older copy from
-		// a previous scene it is destroyed so only one manager plays music.
-		GameObject SoundManager = GameObject.Find("SoundManager"); 
+		// Lookup by name finds the first object named Obj_SoundManager; if that is an older copy
+		// from a previous scene it is destroyed so only one manager plays music.
+		GameObject SoundManager = GameObject.Find("Obj_SoundManager"); 
 		if(SoundManager != gameObject)
 		{
 			GameObject.Destroy(SoundManager);

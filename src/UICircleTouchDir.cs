@@ -332,7 +332,7 @@ public class UICircleTouchDir : MonoBehaviour
 	//-------------------------------------------------------------------------
 	public	void	PlaySound()
 	{
-		GameObject go =	GameObject.Find ( "SoundManager" );
+		GameObject go =	GameObject.Find ( "Obj_SoundManager" );
 		
 		// A value of -1 for iTouchSound means no sound.
 		if( go != null && -1 != iTouchSound )

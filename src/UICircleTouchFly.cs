@@ -228,7 +228,7 @@ public class UICircleTouchFly : MonoBehaviour {
     }
 
     public void PlaySound() {
-        GameObject goSoundManager = GameObject.Find("SoundManager");
+        GameObject goSoundManager = GameObject.Find("Obj_SoundManager");
 
         // A value of -1 means no sound. The manager is looked up by name on every tap.
         if (goSoundManager != null && iTouchSound != -1) {
