@@ -3,6 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using Xunit;
+
+// The stand-in is one world per process, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Runs the example's own scenes and frame loop, as its command loop does.
 static class Play

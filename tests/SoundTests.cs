@@ -1,0 +1,44 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// J13: music, sounds and quitting.
+public class SoundTests
+{
+	static string Music()
+	{
+		AudioSource source = Play.Get<AudioSource>("Obj_SoundManager");
+		return source.isPlaying ? source.clip.name : null;
+	}
+
+	[Fact]
+	public void EachSceneHasItsMusicTheSameClipIsNotRestartedAndEscapeQuits()
+	{
+		Play.Title();
+		Session.Frames(2);
+		Assert.Equal("bgm_title", Music());
+		Session.Run("click 640 160");
+		Session.Run("wait 40");
+		Assert.Equal("bgm_game", Music());
+		Play.Get<SceneManagerSkeleton>("Obj_SceneManager").LoadLevelGame("2_Result");
+		Session.Run("wait 40");
+		Assert.Equal("bgm_result", Music());
+
+		int iPlayed = Play.Played().Count;
+		Play.Get<SoundManager>("Obj_SoundManager").StartBgm((int)SoundResult.eBgm.RESULT_BGM);
+		Assert.Equal(iPlayed, Play.Played().Count);
+
+		Session.Run("escape");
+		Assert.True(Host.quit);
+		Assert.True(File.Exists(Play.strPrefs));
+	}
+
+	[Fact]
+	public void ButtonWithATouchSoundPlaysItThroughTheSoundManager()
+	{
+		Play.Title();
+		GameObject.Find("Btn_Start").GetComponent<UICircleTouchDir>().iTouchSound = 1;
+		Session.Run("click 640 160");
+		Assert.Contains("se_pickup", Play.Played());
+	}
+}
