@@ -2,7 +2,6 @@
 // No rendering or physics engine: objects hold state, and World (Host.cs) runs their messages.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
