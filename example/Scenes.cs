@@ -48,6 +48,13 @@ public static class Scenes
 		return goManager;
 	}
 
+	// A touch manager for the title's and the results' buttons, which only ask it which touch to
+	// read. It stays inactive: its Update would show the game's HUD, which these scenes do not have.
+	static UITouchManager TouchIndexes()
+	{
+		return Add<UITouchManager>("Obj_TouchManager", false);
+	}
+
 	static T Button<T>(string name, float x, float y, GameObject goTarget) where T : Component
 	{
 		GameObject go = Make(name, null, false);
@@ -81,6 +88,7 @@ public static class Scenes
 		UICircleTouchDir scptStart = Button<UICircleTouchDir>("Btn_Start", 0, -200, goManager);
 		scptStart.gameObject.SetActive(true);
 		scptStart.stClickInArea = "StartGame";
+		scptStart.scptUIManager = TouchIndexes();
 	}
 
 	static void BuildResult()
@@ -95,6 +103,7 @@ public static class Scenes
 		scptTxt.txtScore = Add<Text>("Txt_Score", false);
 		UICircleTouchDir scptNext = Button<UICircleTouchDir>("Btn_Next", 0, -250, goManager);
 		scptNext.stClickInArea = "ResultNextBtn";
+		scptNext.scptUIManager = TouchIndexes();
 		scptTxt.goBtn = scptNext.gameObject;
 	}
 

@@ -39,7 +39,10 @@ public class ControlTests
 	[Fact]
 	public void TouchWorksEachButtonAndTwoFingersSteerAndFlyAtOnce()
 	{
-		Play.Game();
+		// The game is started with a tap on Start, as on a phone.
+		Play.Title();
+		Session.Run("touch 3 640 160");
+		Session.Run("wait 70");
 		// One finger on the right half only flies; the direction buttons leave it alone.
 		Vector3 v3Before = Play.PlayerObj.position;
 		Session.Run("touch 30 1090 140");
