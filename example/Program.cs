@@ -80,15 +80,16 @@ public static class Session
 		{
 			PlayerInfo scptPlayer = GameObject.Find("Obj_Player").GetComponent<PlayerInfo>();
 			Ultimate scptFever = GameObject.Find("Obj_SceneManager").GetComponent<Ultimate>();
+			Transform trPlayer = GameObject.Find("PlayerObj").transform;
 			List<GameObject> lstRocks = lstLive.Where(go => go.GetComponent<RockMove>() != null && go.GetComponent<RockMove>().getCheck()).ToList();
 			List<GameObject> lstAhead = lstRocks.Where(go => go.transform.position.z > 0f).OrderBy(go => go.transform.position.z).ToList();
 			lstParts.Add($"hp {scptPlayer.iPlayer_Hp:F2} gauge {scptFever.gage:F2} bullets {scptPlayer.iPlayer_bullet}");
-			lstParts.Add($"player {GameObject.Find("PlayerObj").transform.position}");
+			lstParts.Add($"player {trPlayer.position}");
 			lstParts.Add($"rocks {lstRocks.Count}" + (lstAhead.Count > 0 ? " next " + lstAhead[0].transform.position : ""));
 			lstParts.Add($"shots {lstLive.Count(go => go.CompareTag("Bullet"))} items {lstLive.Count(go => go.GetComponent<ItemMove>() != null)}");
 			string strBanner = scptFever.goFever.activeInHierarchy ? scptFever.goFever.GetComponent<Image>().color.a.ToString("F2") : "off";
 			lstParts.Add($"scale {Time.timeScale:F2} ground {scptFever.BM.goTerrain.transform.localPosition.z:F1} clouds {lstLive.Count(go => go.GetComponent<CloudMove>() != null)}"
-				+ $" banner {strBanner} shield {(scptFever.playerManager.activeSelf ? "on" : "off")} roll {GameObject.Find("PlayerObj").transform.rotation.z:F2}");
+				+ $" banner {strBanner} shield {(scptFever.playerManager.activeSelf ? "on" : "off")} roll {trPlayer.rotation.z:F2}");
 		}
 		if (Host.scene == "00_Title")
 		{
