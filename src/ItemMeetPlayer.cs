@@ -40,13 +40,14 @@ public class ItemMeetPlayer : MonoBehaviour {
             //이펙트 관련 코드
             Instantiate(speedEffect, this.transform.position, this.transform.rotation, player_Obj);
             // On a repeat pickup the existing aura is reused instead of spawning another one; a
-            // playing aura is stopped and cleared, a stopped one is restarted.
+            // playing aura is stopped, cleared and played again, a stopped one is restarted.
             if (speed_Particle) //효과가 있는 상태에서 지속시간 늘릴 때,
             {
                 if (speed_Particle.isPlaying)
                 {
                     speed_Particle.Stop();
                     speed_Particle.Clear();
+                    speed_Particle.Play();
                 }
                 else
                 {
@@ -115,6 +116,7 @@ public class ItemMeetPlayer : MonoBehaviour {
                 {
                     magnetic_Particle.Stop();
                     magnetic_Particle.Clear();
+                    magnetic_Particle.Play();
                 }
                 else
                 {

@@ -18,9 +18,9 @@ public class SceneMoveAToB : MonoBehaviour
     }
 	void	FixedUpdate () 
 	{
-        // The load is called on every fixed step once the fade finishes. Nothing here clears the
-        // finished flag.
-        if ( true == goColorSceneOut.GetComponent<FadeIn>().ChkIsFinish() )
+        // The load is called once the fade finishes. The finished flag stays set, so the queued
+        // name is cleared after the load and later fixed steps before the switch do nothing.
+        if ( null != _strNextScene && true == goColorSceneOut.GetComponent<FadeIn>().ChkIsFinish() )
         {
             if ( _strNextScene == "00_Title" )
             {
@@ -29,6 +29,7 @@ public class SceneMoveAToB : MonoBehaviour
                 Destroy ( GameObject.Find ( "Obj_SoundManager" ).gameObject );
             }
             Application.LoadLevel ( _strNextScene );
+            _strNextScene = null;
         }
 	}
     //	-------------------------------------------------------------------------

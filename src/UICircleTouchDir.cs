@@ -314,7 +314,7 @@ public class UICircleTouchDir : MonoBehaviour
 	//-------------------------------------------------------------------------
 	public	void	SendMessage( string stTargetMessage )
 	{
-        if (stTargetMessage != string.Empty)
+        if (stTargetMessage != string.Empty && null != goTarget)
         {
             // When iParameterSize is nonzero, the whole object array is passed as a single
             // argument.

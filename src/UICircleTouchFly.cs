@@ -214,11 +214,11 @@ public class UICircleTouchFly : MonoBehaviour {
 
     /// <summary>
     /// This hides Component.SendMessage(string), so calls in this class land here. An empty name
-    /// sends nothing, and a missing receiver is not an error. With parameters, the whole object
-    /// array goes as one argument.
+    /// or an unset goTarget sends nothing, and a missing receiver is not an error. With
+    /// parameters, the whole object array goes as one argument.
     /// </summary>
     public void SendMessage(string stTargetMessage){
-        if (stTargetMessage != string.Empty) {
+        if (stTargetMessage != string.Empty && goTarget != null) {
             if (iParameterSize != 0) {
                 goTarget.SendMessage(stTargetMessage, objParameter, SendMessageOptions.DontRequireReceiver);
             } else {

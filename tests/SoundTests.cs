@@ -28,6 +28,13 @@ public class SoundTests
 		Play.Get<SoundManager>("Obj_SoundManager").StartBgm((int)SoundResult.eBgm.RESULT_BGM);
 		Assert.Equal(iPlayed, Play.Played().Count);
 
+		// Back to the title: the surviving manager goes, the title's own one plays alone.
+		Play.Get<SceneManagerSkeleton>("Obj_SceneManager").LoadLevelGame("00_Title");
+		Session.Run("wait 40");
+		Assert.Equal("00_Title", Host.scene);
+		Assert.Single(Host.LiveObjects().FindAll(go => go.name == "Obj_SoundManager"));
+		Assert.Equal("bgm_title", Music());
+
 		Session.Run("escape");
 		Assert.True(Host.quit);
 		Assert.True(File.Exists(Play.strPrefs));
