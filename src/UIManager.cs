@@ -32,16 +32,16 @@ public class UIManager : MonoBehaviour {
 
             // rotation.z is a quaternion component, not an angle in degrees. Tilting stops past
             // 0.35 only while the tilt keeps pushing the same way.
-            float tmpbtmpb = goPlayer.transform.rotation.z;
-            if (!(tmpbtmpb >= 0.35f && _fTilt >= 0f))
+            float roll = goPlayer.transform.rotation.z;
+            if (!(roll >= 0.35f && _fTilt >= 0f))
                 goPlayer.transform.Rotate(0.0f, 0.0f, _fTilt);
         } else if (bRight) {
             _fLRMove += scptPlayerInfo.fPlayer_MovementSpeed;
             _fLRMove = (_fLRMove <= -scptPlayerInfo.fPlayer_MovementSpeedMax) ? -scptPlayerInfo.fPlayer_MovementSpeedMax : _fLRMove;
             _fLRMove = (_fLRMove >= scptPlayerInfo.fPlayer_MovementSpeedMax) ? scptPlayerInfo.fPlayer_MovementSpeedMax : _fLRMove;
 
-            float tmpbtmpb = goPlayer.transform.rotation.z;
-            if (!(tmpbtmpb <= -0.35f && _fTilt <= 0f))
+            float roll = goPlayer.transform.rotation.z;
+            if (!(roll <= -0.35f && _fTilt <= 0f))
                 goPlayer.transform.Rotate(0.0f, 0.0f, _fTilt);
         } else {
             // With no button held, the roll is nudged 3 degrees toward upright each frame.
