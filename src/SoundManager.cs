@@ -12,10 +12,10 @@ public class SoundManager : MonoBehaviour {
 		
 		// Lookup by name finds the first object named Obj_SoundManager; if that is an older copy
 		// from a previous scene it is destroyed so only one manager plays music.
-		GameObject SoundManager = GameObject.Find("Obj_SoundManager"); 
-		if(SoundManager != gameObject)
+		GameObject goSoundManager = GameObject.Find("Obj_SoundManager"); 
+		if(goSoundManager != gameObject)
 		{
-			GameObject.Destroy(SoundManager);
+			GameObject.Destroy(goSoundManager);
 		}
     }
 	
