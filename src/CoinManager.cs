@@ -37,7 +37,7 @@ public class CoinManager : MonoBehaviour {
             PositionX += VarPositionX;
             PositionY += VarPositionY;
 
-            GameObject Item = (GameObject)Instantiate(coin, new Vector3(PositionX, PositionY, 1000), Quaternion.identity);
+            Instantiate(coin, new Vector3(PositionX, PositionY, 1000), Quaternion.identity);
             fTimer = 0;
         }
 

@@ -51,7 +51,7 @@ public class ItemManager : MonoBehaviour
 
             // Items spawn at z 1000 and fly toward the player at z near 0.
             vItemPosition = new Vector3(fxVar, fyVar, 1000);
-            GameObject Item = (GameObject)Instantiate(item, vItemPosition, Quaternion.identity);
+            Instantiate(item, vItemPosition, Quaternion.identity);
             fTimer = 0;
         }
         fTimer += Time.deltaTime * 1000;
