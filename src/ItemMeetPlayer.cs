@@ -59,8 +59,7 @@ public class ItemMeetPlayer : MonoBehaviour {
                 // The first pickup creates the persistent aura under the player and keeps its
                 // ParticleSystem for later pickups.
                 GameObject main = Instantiate(speed_good_Effect, this.transform.position, this.transform.rotation, player_Obj) as GameObject;
-                Transform child = main.transform;
-                speed_Particle = child.GetComponent<ParticleSystem>();
+                speed_Particle = main.GetComponent<ParticleSystem>();
             }
             //이펙트 관련 코드
             if (scptPlayerInfo.fPlayer_MovementSpeed <= 3.0f)
@@ -126,8 +125,7 @@ public class ItemMeetPlayer : MonoBehaviour {
             else
             {
                 GameObject main = Instantiate(magnetic_good_Effect, this.transform.position, this.transform.rotation, player_Obj) as GameObject;
-                Transform child = main.transform;
-                magnetic_Particle = child.GetComponent<ParticleSystem>();
+                magnetic_Particle = main.GetComponent<ParticleSystem>();
             }
             // Each magnet pickup resets the duration to five seconds rather than adding to it.
             scptPlayerInfo.magnetic_time = 5000.0f;
