@@ -237,21 +237,19 @@ public class UICircleTouchFly : MonoBehaviour {
     }
 
     public void SetAlpha(float alpha) {
-        Color tmp;
-
         // Resets the tint to white, so any colour set on the image is lost and only alpha varies.
         if (bTouchAlpha) {
-            tmp.r = 1.0f;
-            tmp.g = 1.0f;
-            tmp.b = 1.0f;
-            tmp.a = alpha;
+            imageColor.r = 1.0f;
+            imageColor.g = 1.0f;
+            imageColor.b = 1.0f;
+            imageColor.a = alpha;
 
             if (image_ui != null) {
-                image_ui.color = tmp;
+                image_ui.color = imageColor;
             }
 
             if (image_sr != null) {
-                image_sr.color = tmp;
+                image_sr.color = imageColor;
             }
         }
     }
