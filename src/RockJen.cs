@@ -59,7 +59,7 @@ public class RockJen : MonoBehaviour
 			// when the chosen rock is already in flight, or no second rock is picked, nop is moved
 			// instead.
 			GameObject go = nop;
-			GameObject ho = nop;
+			GameObject go1 = nop;
 			// Each rock is a single preplaced object; its mark says it is in flight, and a marked
 			// rock is skipped instead of rerolled, so a busy slot means no launch on that side.
 			if(1 <= prob && prob <= 40)
@@ -292,7 +292,7 @@ public class RockJen : MonoBehaviour
 						if(!rock_Nomal.GetComponent<RockInfo>().getMark())
 						{
 							rock_Nomal.GetComponent<RockInfo>().setHp(3 * (int)gameSpeedManager.getGameSpeed ());
-							ho = rock_Nomal;
+							go1 = rock_Nomal;
 							rock_Nomal.GetComponent<RockMove>().setCheck(true);
 							rock_Nomal.GetComponent<RockInfo>().setMark(true);
 						}
@@ -302,7 +302,7 @@ public class RockJen : MonoBehaviour
 						if(!rock_Nomal1.GetComponent<RockInfo>().getMark())
 						{
 							rock_Nomal1.GetComponent<RockInfo>().setHp(3 * (int)gameSpeedManager.getGameSpeed ());
-							ho = rock_Nomal1;
+							go1 = rock_Nomal1;
 							rock_Nomal1.GetComponent<RockMove>().setCheck(true);
 							rock_Nomal1.GetComponent<RockInfo>().setMark(true);
 						}
@@ -312,7 +312,7 @@ public class RockJen : MonoBehaviour
 						if(!rock_Nomal2.GetComponent<RockInfo>().getMark())
 						{
 							rock_Nomal2.GetComponent<RockInfo>().setHp(3 * (int)gameSpeedManager.getGameSpeed ());
-							ho = rock_Nomal2;
+							go1 = rock_Nomal2;
 							rock_Nomal2.GetComponent<RockMove>().setCheck(true);
 							rock_Nomal2.GetComponent<RockInfo>().setMark(true);
 						}
@@ -322,7 +322,7 @@ public class RockJen : MonoBehaviour
 						if(!rock_Nomal3.GetComponent<RockInfo>().getMark())
 						{
 							rock_Nomal3.GetComponent<RockInfo>().setHp(3 * (int)gameSpeedManager.getGameSpeed ());
-							ho = rock_Nomal3;
+							go1 = rock_Nomal3;
 							rock_Nomal3.GetComponent<RockMove>().setCheck(true);
 							rock_Nomal3.GetComponent<RockInfo>().setMark(true);
 						}
@@ -332,7 +332,7 @@ public class RockJen : MonoBehaviour
 						if(!rock_Nomal4.GetComponent<RockInfo>().getMark())
 						{
 							rock_Nomal4.GetComponent<RockInfo>().setHp(3 * (int)gameSpeedManager.getGameSpeed ());
-							ho = rock_Nomal4;
+							go1 = rock_Nomal4;
 							rock_Nomal4.GetComponent<RockMove>().setCheck(true);
 							rock_Nomal4.GetComponent<RockInfo>().setMark(true);
 						}
@@ -345,7 +345,7 @@ public class RockJen : MonoBehaviour
 						if(!rock_Hard.GetComponent<RockInfo>().getMark())
 						{
 							rock_Hard.GetComponent<RockInfo>().setHp(6 * (int)gameSpeedManager.getGameSpeed ());
-							ho = rock_Hard;
+							go1 = rock_Hard;
 							rock_Hard.GetComponent<RockMove>().setCheck(true);
 							rock_Hard.GetComponent<RockInfo>().setMark(true);
 						}
@@ -355,7 +355,7 @@ public class RockJen : MonoBehaviour
 						if(!rock_Hard1.GetComponent<RockInfo>().getMark())
 						{
 							rock_Hard1.GetComponent<RockInfo>().setHp(6 * (int)gameSpeedManager.getGameSpeed ());
-							ho = rock_Hard1;
+							go1 = rock_Hard1;
 							rock_Hard1.GetComponent<RockMove>().setCheck(true);
 							rock_Hard1.GetComponent<RockInfo>().setMark(true);
 						}
@@ -365,7 +365,7 @@ public class RockJen : MonoBehaviour
 						if(!rock_Hard2.GetComponent<RockInfo>().getMark())
 						{
 							rock_Hard2.GetComponent<RockInfo>().setHp(6 * (int)gameSpeedManager.getGameSpeed ());
-							ho = rock_Hard2;
+							go1 = rock_Hard2;
 							rock_Hard2.GetComponent<RockMove>().setCheck(true);
 							rock_Hard2.GetComponent<RockInfo>().setMark(true);
 						}
@@ -375,7 +375,7 @@ public class RockJen : MonoBehaviour
 						if(!rock_Hard3.GetComponent<RockInfo>().getMark())
 						{
 							rock_Hard3.GetComponent<RockInfo>().setHp(6 * (int)gameSpeedManager.getGameSpeed ());
-							ho = rock_Hard3;
+							go1 = rock_Hard3;
 							rock_Hard3.GetComponent<RockMove>().setCheck(true);
 							rock_Hard3.GetComponent<RockInfo>().setMark(true);
 						}
@@ -385,7 +385,7 @@ public class RockJen : MonoBehaviour
 						if(!rock_Hard4.GetComponent<RockInfo>().getMark())
 						{
 							rock_Hard4.GetComponent<RockInfo>().setHp(6 * (int)gameSpeedManager.getGameSpeed ());
-							ho = rock_Hard4;
+							go1 = rock_Hard4;
 							rock_Hard4.GetComponent<RockMove>().setCheck(true);
 							rock_Hard4.GetComponent<RockInfo>().setMark(true);
 						}
@@ -398,7 +398,7 @@ public class RockJen : MonoBehaviour
 						if(!rock_Speed.GetComponent<RockInfo>().getMark())
 						{
 							rock_Speed.GetComponent<RockInfo>().setHp(3 * (int)gameSpeedManager.getGameSpeed ());
-							ho = rock_Speed;
+							go1 = rock_Speed;
 							rock_Speed.GetComponent<RockMove>().setCheck(true);
 							rock_Speed.GetComponent<RockInfo>().setMark(true);
 						}
@@ -408,7 +408,7 @@ public class RockJen : MonoBehaviour
 						if(!rock_Speed1.GetComponent<RockInfo>().getMark())
 						{
 							rock_Speed1.GetComponent<RockInfo>().setHp(3 * (int)gameSpeedManager.getGameSpeed ());
-							ho = rock_Speed1;
+							go1 = rock_Speed1;
 							rock_Speed1.GetComponent<RockMove>().setCheck(true);
 							rock_Speed1.GetComponent<RockInfo>().setMark(true);
 						}
@@ -418,7 +418,7 @@ public class RockJen : MonoBehaviour
 						if(!rock_Speed2.GetComponent<RockInfo>().getMark())
 						{
 							rock_Speed2.GetComponent<RockInfo>().setHp(3 * (int)gameSpeedManager.getGameSpeed ());
-							ho = rock_Speed2;
+							go1 = rock_Speed2;
 							rock_Speed2.GetComponent<RockMove>().setCheck(true);
 							rock_Speed2.GetComponent<RockInfo>().setMark(true);
 						}
@@ -428,7 +428,7 @@ public class RockJen : MonoBehaviour
 						if(!rock_Speed3.GetComponent<RockInfo>().getMark())
 						{
 							rock_Speed3.GetComponent<RockInfo>().setHp(3 * (int)gameSpeedManager.getGameSpeed ());
-							ho = rock_Speed3;
+							go1 = rock_Speed3;
 							rock_Speed3.GetComponent<RockMove>().setCheck(true);
 							rock_Speed3.GetComponent<RockInfo>().setMark(true);
 						}
@@ -438,7 +438,7 @@ public class RockJen : MonoBehaviour
 						if(!rock_Speed4.GetComponent<RockInfo>().getMark())
 						{
 							rock_Speed4.GetComponent<RockInfo>().setHp(3 * (int)gameSpeedManager.getGameSpeed ());
-							ho = rock_Speed4;
+							go1 = rock_Speed4;
 							rock_Speed4.GetComponent<RockMove>().setCheck(true);
 							rock_Speed4.GetComponent<RockInfo>().setMark(true);
 						}
@@ -451,7 +451,7 @@ public class RockJen : MonoBehaviour
 						if(!rock_Poison.GetComponent<RockInfo>().getMark())
 						{
 							rock_Poison.GetComponent<RockInfo>().setHp(100 * (int)gameSpeedManager.getGameSpeed ());
-							ho = rock_Poison;
+							go1 = rock_Poison;
 							rock_Poison.GetComponent<RockMove>().setCheck(true);
 							rock_Poison.GetComponent<RockInfo>().setMark(true);
 						}
@@ -461,7 +461,7 @@ public class RockJen : MonoBehaviour
 						if(!rock_Poison1.GetComponent<RockInfo>().getMark())
 						{
 							rock_Poison1.GetComponent<RockInfo>().setHp(100 * (int)gameSpeedManager.getGameSpeed ());
-							ho = rock_Poison1;
+							go1 = rock_Poison1;
 							rock_Poison1.GetComponent<RockMove>().setCheck(true);
 							rock_Poison1.GetComponent<RockInfo>().setMark(true);
 						}
@@ -471,7 +471,7 @@ public class RockJen : MonoBehaviour
 						if(!rock_Poison2.GetComponent<RockInfo>().getMark())
 						{
 							rock_Poison2.GetComponent<RockInfo>().setHp(100 * (int)gameSpeedManager.getGameSpeed ());
-							ho = rock_Poison2;
+							go1 = rock_Poison2;
 							rock_Poison2.GetComponent<RockMove>().setCheck(true);
 							rock_Poison2.GetComponent<RockInfo>().setMark(true);
 						}
@@ -481,7 +481,7 @@ public class RockJen : MonoBehaviour
 						if(!rock_Poison3.GetComponent<RockInfo>().getMark())
 						{
 							rock_Poison3.GetComponent<RockInfo>().setHp(100 * (int)gameSpeedManager.getGameSpeed ());
-							ho = rock_Poison3;
+							go1 = rock_Poison3;
 							rock_Poison3.GetComponent<RockMove>().setCheck(true);
 							rock_Poison3.GetComponent<RockInfo>().setMark(true);
 						}
@@ -491,7 +491,7 @@ public class RockJen : MonoBehaviour
 						if(!rock_Poison4.GetComponent<RockInfo>().getMark())
 						{
 							rock_Poison4.GetComponent<RockInfo>().setHp(100 * (int)gameSpeedManager.getGameSpeed ());
-							ho = rock_Poison4;
+							go1 = rock_Poison4;
 							rock_Poison4.GetComponent<RockMove>().setCheck(true);
 							rock_Poison4.GetComponent<RockInfo>().setMark(true);
 						}
@@ -502,9 +502,9 @@ public class RockJen : MonoBehaviour
 			// Launched rocks start at z = 1000 and move toward negative z; RockMove returns them
 			// once they pass -550.
 			go.transform.position = new Vector3(Px,Py,1000.0f);
-			// When no second rock is picked, ho is still nop and this moves nop, so nop's position
+			// When no second rock is picked, go1 is still nop and this moves nop, so nop's position
 			// is overwritten every launch.
-			ho.transform.position = new Vector3(Px1,Py1,1000.0f);
+			go1.transform.position = new Vector3(Px1,Py1,1000.0f);
 			// Resetting to zero rather than subtracting the interval drops the overshoot, so
 			// actual gaps are a frame or so longer than the threshold.
 			fTimer = 0;
