@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J4 to J7: auto-fire, rocks, shooting rocks and crashing into them.
+// Auto-fire, rocks, shooting rocks and crashing into them.
 public class CombatTests
 {
 	static readonly string[] astrRocks = { "rock_Nomal", "rock_Nomal1", "rock_Nomal2", "rock_Nomal3", "rock_Nomal4", "rock_Hard", "rock_Hard1", "rock_Hard2", "rock_Hard3", "rock_Hard4",

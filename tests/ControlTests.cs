@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J2 and J3: steering and flying with the mouse and by touch.
+// Steering and flying with the mouse and by touch.
 public class ControlTests
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J8 and J9: items, coins and fever.
+// Items, coins and fever.
 public class ItemTests
 {
 	// An item comes at the player from just ahead; it is picked up and goes.

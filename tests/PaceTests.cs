@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J10: scenery and pace.
+// Scenery and pace.
 public class PaceTests
 {
 	[Fact]

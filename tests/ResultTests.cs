@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// J11 and J12: game over, results and the saved top-3 table.
+// Game over, results and the saved top-3 table.
 public class ResultTests
 {
 	static string Shown(string name) => Play.Get<Text>(name).text;

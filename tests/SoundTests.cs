@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// J13: music, sounds and quitting.
+// Music, sounds and quitting.
 public class SoundTests
 {
 	static string Music()

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// J1: the title screen and its Start button.
+// The title screen and its Start button.
 public class TitleTests
 {
 	[Fact]
