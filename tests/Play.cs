@@ -31,7 +31,7 @@ static class Play
 	public static PlayerInfo Player => Get<PlayerInfo>("Obj_Player");
 	public static Transform PlayerObj => GameObject.Find("PlayerObj").transform;
 	public static Ultimate Fever => Get<Ultimate>("Obj_SceneManager");
-	public static int Score => GameObject.Find("Obj_SceneManager").GetComponent<SceneManager_Game>().scptScoreManager.GetScore();
+	public static int Score => Get<SceneManager_Game>("Obj_SceneManager").scptScoreManager.GetScore();
 
 	public static List<string> Played() => Get<AudioSource>("Obj_SoundManager").lstPlayed.Select(c => c.name).ToList();
 

@@ -44,7 +44,7 @@ public class SoundTests
 	public void ButtonWithATouchSoundPlaysItThroughTheSoundManager()
 	{
 		Play.Title();
-		GameObject.Find("Btn_Start").GetComponent<UICircleTouchDir>().iTouchSound = 1;
+		Play.Get<UICircleTouchDir>("Btn_Start").iTouchSound = 1;
 		Session.Run("click 640 160");
 		Assert.Contains("se_pickup", Play.Played());
 	}
